@@ -1,0 +1,38 @@
+using System;
+using System.Collections;
+using Boo.Lang;
+using UnityEngine;
+
+[Serializable]
+public class SideBlock : MonoBehaviour
+{
+	public GameObject player;
+
+	public bool start;
+
+	/// <summary>
+	/// Update does nothing until the player is found here, 0.2 s after start.
+	/// </summary>
+	public virtual IEnumerator Start()
+	{
+		yield return (object)new WaitForSeconds(0.2f);
+		start = true;
+		player = GameObject.Find("Player");
+	}
+
+	public virtual void Update()
+	{
+		if (start == true)
+		{
+			// Only y and z follow the player, so the wall keeps its own x.
+			float y = player.transform.position.y;
+			Vector3 position = base.transform.position;
+			position.y = y;
+			base.transform.position = position;
+			float z = player.transform.position.z;
+			Vector3 position2 = base.transform.position;
+			position2.z = z;
+			base.transform.position = position2;
+		}
+	}
+}

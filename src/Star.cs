@@ -1,0 +1,34 @@
+using System;
+using System.Collections;
+using Boo.Lang;
+using UnityEngine;
+
+[Serializable]
+public class Star : MonoBehaviour
+{
+	/// <summary>
+	/// The star lives 0.08 s while Update grows it one unit per second, so it ends about 0.08
+	/// larger.
+	/// </summary>
+	public virtual IEnumerator Start()
+	{
+		yield return (object)new WaitForSeconds(0.08f);
+		UnityEngine.Object.Destroy(base.gameObject);
+	}
+
+	public virtual void Update()
+	{
+		float x = base.transform.localScale.x + 1 * Time.deltaTime;
+		Vector3 localScale = base.transform.localScale;
+		localScale.x = x;
+		base.transform.localScale = localScale;
+		float y = base.transform.localScale.y + 1 * Time.deltaTime;
+		Vector3 localScale2 = base.transform.localScale;
+		localScale2.y = y;
+		base.transform.localScale = localScale2;
+		float z = base.transform.localScale.z + 1 * Time.deltaTime;
+		Vector3 localScale3 = base.transform.localScale;
+		localScale3.z = z;
+		base.transform.localScale = localScale3;
+	}
+}
