@@ -205,6 +205,19 @@ public class Controller : MonoBehaviour
 		((AudioSource)GetComponent(typeof(AudioSource))).pitch = ((AudioSource)GetComponent(typeof(AudioSource))).pitch + 0.002F;
 	}
 	
+	/// <summary>
+	/// Sent by the config screen's music button: stops or plays this object's music and saves Music.
+	/// </summary>
+	public void MusicOff (){
+		audio.Stop();
+		PlayerPrefs.SetInt("Music", music);
+	}
+	
+	public void MusicOn (){
+		audio.Play();
+		PlayerPrefs.SetInt("Music", music);
+	}
+	
 	// The 'IEnumerator' and 'yield' statements are part of a Unity concept called Coroutines,
 	// which allow you to spread tasks across several frames.
 	// You can read about them in the Unity documentation.

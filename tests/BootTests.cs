@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class BootTests : SceneTest
+{
+	static GameObject Boot()
+	{
+		return Make("Controller", typeof(AudioSource), typeof(Controller));
+	}
+
+	[Fact]
+	public void BootRestoresProgressAndLoadsMainMenuAfterThreeSeconds()
+	{
+		PlayerPrefs.SetInt("Level", 3);
+		PlayerPrefs.SetInt("Record", 1234);
+		PlayerPrefs.SetInt("TotalMoney", 500);
+		PlayerPrefs.SetInt("Music", 1);
+		PlayerPrefs.SetInt("Rate", 7);
+		GameObject boot = Boot();
+		Frames(2.9f);
+		Assert.Equal((3, 1234, 500, 1, 7), (Controller.level, Controller.record, Controller.totalMoney, Controller.music, Controller.Rate));
+		Assert.Equal((480, 800, SleepTimeout.NeverSleep), (Screen.width, Screen.height, Screen.sleepTimeout));
+		Assert.Empty(Engine.calls);
+		Frames(0.12f);
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Same(boot, GameObject.Find("Controller"));
+	}
+
+	[Fact]
+	public void AFreshInstallStartsAtLevelOne()
+	{
+		Controller.level = 4;
+		Boot();
+		Engine.Step(Frame);
+		Assert.Equal(1, Controller.level);
+	}
+}
