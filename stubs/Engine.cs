@@ -208,7 +208,7 @@ namespace UnityEngine
 	{
 		internal static readonly List<GameObject> scene = new List<GameObject>();
 		internal static readonly List<Object> doomed = new List<Object>();
-		static readonly List<Coroutine> coroutines = new List<Coroutine>();
+		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		internal static string levelToLoad;
 		static int frame;

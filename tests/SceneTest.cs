@@ -1,7 +1,10 @@
 // Lays out objects as the game's scenes would and steps them through the Unity stand-in.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using UnityEngine;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -10,14 +13,17 @@ public abstract class SceneTest
 {
 	protected const float Frame = 0.02f;
 
+	// The scripts' static state as the game starts, put back before each test.
+	static readonly Dictionary<FieldInfo, object> Statics = typeof(Controller).GetFields().Concat(typeof(Player).GetFields())
+		.Where(f => f.IsStatic).ToDictionary(f => f, f => f.GetValue(null));
+
 	protected SceneTest()
 	{
 		Engine.Reset();
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "game-tests-playerprefs.txt"));
 		Environment.SetEnvironmentVariable("WWW_BASE_URL", null);
 		PlayerPrefs.DeleteAll();
-		typeof(Controller).TypeInitializer.Invoke(null, null);
-		Player.isJumping = false;
+		foreach (var field in Statics) field.Key.SetValue(null, field.Value);
 		UnityEngine.Random.seed = 1;
 	}
 
@@ -46,6 +52,35 @@ public abstract class SceneTest
 		GameObject child = Make(name, components);
 		child.transform.parent = parent.transform;
 		return child;
+	}
+
+	/// <summary>Gives each empty clip, wheel and prefab field of the object's scripts one named after the field.</summary>
+	protected static GameObject Fill(GameObject made)
+	{
+		foreach (MonoBehaviour script in made.components.OfType<MonoBehaviour>())
+			foreach (FieldInfo field in script.GetType().GetFields().Where(f => f.GetValue(script) == null))
+			{
+				if (field.FieldType == typeof(GameObject)) field.SetValue(script, Prefab(field.Name));
+				if (field.FieldType == typeof(WheelCollider)) field.SetValue(script, Make(field.Name, typeof(WheelCollider)).GetComponent<WheelCollider>());
+				if (field.FieldType == typeof(AudioClip) || field.FieldType == typeof(AnimationClip))
+				{
+					UnityEngine.Object clip = (UnityEngine.Object)Activator.CreateInstance(field.FieldType);
+					clip.name = field.Name;
+					field.SetValue(script, clip);
+				}
+			}
+		return made;
+	}
+
+	/// <summary>Steps frames until every download has finished, and one more.</summary>
+	protected static void Downloads()
+	{
+		for (int i = 0; i < 1000 && Engine.coroutines.Any(c => c.wait is WWW && !((WWW)c.wait).isDone); i++)
+		{
+			Thread.Sleep(10);
+			Engine.Step(Frame);
+		}
+		Engine.Step(Frame);
 	}
 
 	protected static void Frames(float seconds)
