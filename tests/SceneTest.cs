@@ -72,14 +72,14 @@ public abstract class SceneTest
 		return made;
 	}
 
-	/// <summary>Steps frames until every download has finished, and one more.</summary>
+	/// <summary>Steps frames until every download started has finished, and one more.</summary>
 	protected static void Downloads()
 	{
-		for (int i = 0; i < 1000 && Engine.coroutines.Any(c => c.wait is WWW && !((WWW)c.wait).isDone); i++)
+		do
 		{
 			Thread.Sleep(10);
 			Engine.Step(Frame);
-		}
+		} while (Engine.coroutines.Any(c => c.wait is WWW && !((WWW)c.wait).isDone));
 		Engine.Step(Frame);
 	}
 
