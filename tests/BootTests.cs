@@ -33,4 +33,25 @@ public class BootTests : SceneTest
 		Engine.Step(Frame);
 		Assert.Equal(1, Controller.level);
 	}
+
+	[Fact]
+	public void PitchResetsTheMusicAndPitchAddRaisesIt()
+	{
+		GameObject boot = Boot();
+		boot.audio.pitch = 1.5f;
+		boot.SendMessage("Pitch");
+		boot.SendMessage("PitchAdd");
+		boot.SendMessage("PitchAdd");
+		Assert.Equal(1.004f, boot.audio.pitch, 5);
+	}
+
+	[Fact]
+	public void GameEndLoadsMainMenuAfterTwoSeconds()
+	{
+		Boot().SendMessage("GameEnd");
+		Frames(1.98f);
+		Assert.Empty(Engine.calls);
+		Frames(0.04f);
+		Assert.Equal("LoadLevel MainMenu", Assert.Single(Engine.calls));
+	}
 }

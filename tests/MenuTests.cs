@@ -122,4 +122,72 @@ public class MenuTests : SceneTest
 		Assert.False(Controller.canShowButtons);
 		Assert.Equal(1, Count("Share(Clone)"));
 	}
+
+	static void Swipe(float dx)
+	{
+		Touch(240, 300, TouchPhase.Began);
+		Touch(240 + dx, 320);
+	}
+
+	[Fact]
+	public void ASwipeChangesThePlayer02SecondsLater()
+	{
+		Make("Camera", typeof(CameraMenuSelect)).GetComponent<CameraMenuSelect>().target = Make("Target");
+		Swipe(-200);
+		Frames(0.16f);
+		Assert.Equal(1, Controller.player);
+		Frames(0.04f);
+		Assert.Equal(2, Controller.player);
+		Swipe(200);
+		Frames(0.2f);
+		Assert.Equal(1, Controller.player);
+	}
+
+	[Fact]
+	public void SwipesKeepThePlayerWithin1To4()
+	{
+		Make("Camera", typeof(CameraMenuSelect)).GetComponent<CameraMenuSelect>().target = Make("Target");
+		Swipe(200);
+		Frames(0.3f);
+		Assert.Equal(1, Controller.player);
+		Controller.player = 4;
+		Swipe(-200);
+		Frames(0.3f);
+		Assert.Equal(4, Controller.player);
+	}
+
+	[Fact]
+	public void TheCameraGlidesToItsTarget()
+	{
+		CameraMenuSelect camera = Make("Camera", typeof(CameraMenuSelect)).GetComponent<CameraMenuSelect>();
+		camera.target = Make("Target");
+		camera.target.transform.position = new Vector3(10, 0, 0);
+		Frames(1);
+		Assert.Equal(2, camera.transform.position.x, 1);
+	}
+
+	[Fact]
+	public void SquaresSelectThePlayerAndTheSelectorBlinksOverIt()
+	{
+		Button("P1", typeof(Selection_SelectorSquareP1));
+		Button("P2", typeof(Selection_SelectorSquareP2)).transform.position = new Vector3(0.5f, 0);
+		GameObject selector = Make("Selector", typeof(GUITexture), typeof(Selection_Selector));
+		Click(290, 50);
+		Engine.Step(Frame);
+		Assert.Equal((2, 0.72f, true), (Controller.player, selector.transform.position.x, selector.GetComponent<GUITexture>().enabled));
+		Input.mousePosition = new Vector3(50, 50);
+		Input.mouseDown = true;
+		Frames(0.3f);
+		Assert.Equal((1, 0.24f, false), (Controller.player, selector.transform.position.x, selector.GetComponent<GUITexture>().enabled));
+		Frames(0.3f);
+		Assert.True(selector.GetComponent<GUITexture>().enabled);
+	}
+
+	[Fact]
+	public void PlayOnTheSelectionSpawnsTheLoadingScreen()
+	{
+		Fill(Button("Go", typeof(Selection_Button_Play)));
+		Touch(50, 50);
+		Assert.Equal(1, Count("loading(Clone)"));
+	}
 }
