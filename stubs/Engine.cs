@@ -280,6 +280,7 @@ namespace UnityEngine
 
 		static void Trigger(Collider a, Collider b, string message)
 		{
+			if (!a.gameObject.inScene || !b.gameObject.inScene) return;
 			foreach (MonoBehaviour behaviour in a.gameObject.components.OfType<MonoBehaviour>().ToList()) Call(behaviour, message, b);
 			foreach (MonoBehaviour behaviour in b.gameObject.components.OfType<MonoBehaviour>().ToList()) Call(behaviour, message, a);
 		}

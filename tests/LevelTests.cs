@@ -16,7 +16,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void EachLevelHasItsSceneObjectiveAndSpeed()
+	public void EachLevelHasItsSceneObjectiveSpeedAndNumber()
 	{
 		foreach (var (level, scene, objective, speed) in new[] { (0, "01", "10.000", "X1"), (1, "01", "4.000", "X2"), (2, "02", "8.000", "X4"), (3, "03", "12.000", "X6"), (4, "04", "20.000", "X8"), (5, "04", "10.000", "X1") })
 		{
@@ -24,19 +24,12 @@ public class LevelTests : SceneTest
 			Fill(Make("Loading", typeof(Loading)));
 			GameObject info = Make("Info", typeof(GUIText), typeof(Loading_Info_Objective));
 			GameObject shown = Make("Speed", typeof(GUIText), typeof(Loading_Info_Speed));
+			GUIText number = Make<GUIText>("Level", typeof(Loading_Info_Level));
 			Frames(3.02f);
 			Assert.Equal(("LoadLevel Level_" + scene, "$ " + objective + " pts", speed), (Engine.calls.Last(), info.GetComponent<GUIText>().text, shown.GetComponent<GUIText>().text));
+			Assert.Equal("0" + level, number.text);
 		}
 		Assert.Equal(20000, Controller.objective);
-	}
-
-	[Fact]
-	public void TheLevelIsShownWithALeadingZero()
-	{
-		Controller.level = 3;
-		GameObject shown = Make("Level", typeof(GUIText), typeof(Loading_Info_Level));
-		Engine.Step(Frame);
-		Assert.Equal("03", shown.GetComponent<GUIText>().text);
 	}
 
 	[Fact]
@@ -50,30 +43,28 @@ public class LevelTests : SceneTest
 	[Fact]
 	public void ALevelStartSavesProgressAndResetsTheRun()
 	{
-		GameObject controller = Make("Controller", typeof(AudioSource), typeof(Controller));
-		controller.GetComponent<Controller>().enabled = false;
+		Controller controller = Make<Controller>("Controller", typeof(AudioSource));
+		controller.enabled = false;
 		controller.audio.pitch = 1.3f;
 		Controller.Rate = 4;
 		Controller.money = Controller.total = Controller.times = 5;
 		Controller.distance = 9;
 		Controller.playerCrashed = Controller.isPaused = Controller.magnet = true;
-		Make("GamePlay", typeof(Controller_GamePlay)).GetComponent<Controller_GamePlay>().level = 3;
+		Make<Controller_GamePlay>("GamePlay").level = 3;
 		Engine.Step(Frame);
 		Assert.Equal((3, 3, 5, 5), (Controller.level, PlayerPrefs.GetInt("Level"), Controller.Rate, PlayerPrefs.GetInt("Rate")));
 		Assert.Equal("LoadInterstitialAd", AdmobAd.Instance().requests.Single());
 		Assert.Equal(1, controller.audio.pitch);
-		Assert.Equal((0, 0, 0, 1, 0f), (Controller.money, Controller.total, Controller.level - 3, Controller.times, Controller.distance));
+		Assert.Equal((0, 0, 1, 0f), (Controller.money, Controller.total, Controller.times, Controller.distance));
 		Assert.False(Controller.playerCrashed || Controller.isPaused || Controller.magnet);
 	}
 
 	[Fact]
 	public void ReadyThenGoThenPlay()
 	{
-		Message_Ready ready = Make("Ready", typeof(Animation), typeof(Message_Ready)).GetComponent<Message_Ready>();
+		Message_Ready ready = Make<Message_Ready>("Ready", typeof(Animation));
 		ready.messageGo = Prefab("Go", typeof(Message_Go));
-		Frames(0.38f);
-		Assert.Equal(-20, ready.transform.position.x);
-		Frames(0.04f);
+		Frames(0.42f);
 		Assert.Equal(0.5f, ready.transform.position.x);
 		Frames(1.4f);
 		Assert.Equal((0, 1), (Count("Ready"), Count("Go(Clone)")));

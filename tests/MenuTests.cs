@@ -21,24 +21,27 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void PlayExitAndSelectionPlayIgnoreTouchesWhileTheQuestionIsUp()
+	public void PlayExitAndSelectionPlayIgnoreTouchesOnlyWhileTheQuestionIsUp()
 	{
 		Button("Play", typeof(MainMenu_Button_Play));
 		Button("Exit", typeof(MainMenu_Button_Exit));
-		Fill(Button("Go", typeof(Selection_Button_Play)));
+		AudioSource go = Fill(Button("Go", typeof(Selection_Button_Play))).audio;
 		Controller.question = true;
 		Touch(50, 50);
 		Input.keysDown.Add("escape");
 		Engine.Step(Frame);
 		Assert.Empty(Engine.calls);
 		Assert.Equal(0, Count("loading(Clone)"));
+		Controller.question = false;
+		Touch(50, 50);
+		Assert.True(go.isPlaying);
 	}
 
 	[Fact]
 	public void TheMusicButtonTogglesAndSavesTheMusic()
 	{
 		Button("Music", typeof(MainMenu_Button_Music));
-		GUITexture noMusic = Make("NoMusic", typeof(GUITexture), typeof(MainMenu_Button_Music_No)).GetComponent<GUITexture>();
+		GUITexture noMusic = Make<GUITexture>("NoMusic", typeof(MainMenu_Button_Music_No));
 		Click(50, 50);
 		Engine.Step(Frame);
 		Assert.Equal((1, false, 1, true), (Controller.music, music.isPlaying, PlayerPrefs.GetInt("Music"), noMusic.enabled));
@@ -50,7 +53,7 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void TheConfigMusicButtonStopsAndPlaysTheMusic()
 	{
-		GUI_Texture_Multiplescreens button = Make("Config", typeof(AudioSource), typeof(GUI_Texture_Multiplescreens), typeof(Config_Button_Music)).GetComponent<GUI_Texture_Multiplescreens>();
+		GUI_Texture_Multiplescreens button = Make<GUI_Texture_Multiplescreens>("Config", typeof(AudioSource), typeof(Config_Button_Music));
 		button.xSizePortrait = 1920;
 		button.ySizePortrait = 1080;
 		Click(50, 50);
@@ -76,31 +79,22 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void TheScaledButtonUsesThePortraitRectOnAPortraitScreen()
+	public void TheScaledButtonUsesThePortraitRectUnless800WideOrLandscape()
 	{
-		GUI_Texture_Multiplescreens button = Make("Button", typeof(GUI_Texture_Multiplescreens), typeof(Pressed)).GetComponent<GUI_Texture_Multiplescreens>();
-		Screen.SetResolution(960, 540, true);
+		GUI_Texture_Multiplescreens button = Make<GUI_Texture_Multiplescreens>("Button", typeof(Pressed));
 		button.xPositionPortrait = 200;
 		button.yPositionPortrait = 100;
-		button.xSizePortrait = 400;
-		button.ySizePortrait = 200;
+		button.xSizePortrait = button.xSizeLandScape = 400;
+		button.ySizePortrait = button.ySizeLandScape = 200;
+		button.xPositionLandScape = 1000;
+		Screen.SetResolution(960, 540, true);
 		Assert.Equal(1, Presses(button, 150, 540 - 75));
-		Assert.Equal(1, Presses(button, 350, 540 - 75));
-	}
-
-	[Fact]
-	public void TheScaledButtonUsesTheLandscapeRectOn800WideOrLandscapeScreens()
-	{
-		GUI_Texture_Multiplescreens button = Make("Button", typeof(GUI_Texture_Multiplescreens), typeof(Pressed)).GetComponent<GUI_Texture_Multiplescreens>();
-		button.xPositionLandScape = 960;
-		button.xSizeLandScape = 960;
-		button.ySizeLandScape = 1080;
-		Assert.Equal(0, Presses(button, 400, 400));
+		Assert.Equal(1, Presses(button, 550, 540 - 25));
 		Screen.SetResolution(800, 480, true);
-		Assert.Equal(1, Presses(button, 500, 400));
+		Assert.Equal(2, Presses(button, 450, 470));
 		Screen.SetResolution(960, 540, true);
 		Screen.orientation = ScreenOrientation.LandscapeRight;
-		Assert.Equal(2, Presses(button, 500, 400));
+		Assert.Equal(3, Presses(button, 550, 540 - 25));
 	}
 
 	class Pressed : MonoBehaviour
@@ -123,22 +117,19 @@ public class MenuTests : SceneTest
 		Assert.Equal(1, Count("Share(Clone)"));
 	}
 
-	static void Swipe(float dx)
-	{
-		Touch(240, 300, TouchPhase.Began);
-		Touch(240 + dx, 320);
-	}
-
 	[Fact]
-	public void ASwipeChangesThePlayer02SecondsLater()
+	public void ASwipeChangesThePlayer02SecondsLaterAndTheCameraGlides()
 	{
-		Make("Camera", typeof(CameraMenuSelect)).GetComponent<CameraMenuSelect>().target = Make("Target");
-		Swipe(-200);
+		CameraMenuSelect camera = Make<CameraMenuSelect>("Camera");
+		camera.target = Make("Target");
+		camera.target.transform.position = new Vector3(10, 0, 0);
+		Swipe(-200, 20);
 		Frames(0.16f);
 		Assert.Equal(1, Controller.player);
 		Frames(0.04f);
 		Assert.Equal(2, Controller.player);
-		Swipe(200);
+		Assert.Equal(0.48f, camera.transform.position.x, 3);
+		Swipe(200, 20);
 		Frames(0.2f);
 		Assert.Equal(1, Controller.player);
 	}
@@ -146,24 +137,14 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void SwipesKeepThePlayerWithin1To4()
 	{
-		Make("Camera", typeof(CameraMenuSelect)).GetComponent<CameraMenuSelect>().target = Make("Target");
-		Swipe(200);
+		Make<CameraMenuSelect>("Camera").target = Make("Target");
+		Swipe(200, 20);
 		Frames(0.3f);
 		Assert.Equal(1, Controller.player);
 		Controller.player = 4;
-		Swipe(-200);
+		Swipe(-200, 20);
 		Frames(0.3f);
 		Assert.Equal(4, Controller.player);
-	}
-
-	[Fact]
-	public void TheCameraGlidesToItsTarget()
-	{
-		CameraMenuSelect camera = Make("Camera", typeof(CameraMenuSelect)).GetComponent<CameraMenuSelect>();
-		camera.target = Make("Target");
-		camera.target.transform.position = new Vector3(10, 0, 0);
-		Frames(1);
-		Assert.Equal(2, camera.transform.position.x, 1);
 	}
 
 	[Fact]
@@ -181,13 +162,5 @@ public class MenuTests : SceneTest
 		Assert.Equal((1, 0.24f, false), (Controller.player, selector.transform.position.x, selector.GetComponent<GUITexture>().enabled));
 		Frames(0.3f);
 		Assert.True(selector.GetComponent<GUITexture>().enabled);
-	}
-
-	[Fact]
-	public void PlayOnTheSelectionSpawnsTheLoadingScreen()
-	{
-		Fill(Button("Go", typeof(Selection_Button_Play)));
-		Touch(50, 50);
-		Assert.Equal(1, Count("loading(Clone)"));
 	}
 }

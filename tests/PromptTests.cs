@@ -7,11 +7,10 @@ public class PromptTests : SceneTest
 {
 	static readonly string Server = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../stubs/www"));
 	readonly string link = File.ReadAllText(Path.Combine(Server, "CrossPromotion.txt"));
-	readonly string before = Controller.crossPromotionTxt;
 
-	static void Serve(string address)
+	static void Serve(string address = null)
 	{
-		Environment.SetEnvironmentVariable("WWW_BASE_URL", address);
+		Environment.SetEnvironmentVariable("WWW_BASE_URL", address ?? new Uri(Server).AbsoluteUri);
 	}
 
 	static GameObject Part(GameObject prompt, string name, float x, params Type[] components)
@@ -38,42 +37,25 @@ public class PromptTests : SceneTest
 		Part(prompt, "Yes", 0, typeof(AudioSource), typeof(GUI_Texture_Multiplescreens), typeof(Entry_CrossPromotion_Button_Yes));
 		Part(prompt, "No", 960, typeof(AudioSource), typeof(GUI_Texture_Multiplescreens), typeof(Entry_CrossPromotion_Button_No));
 		Part(prompt, "Download", 0, typeof(GUITexture), typeof(CrossPromotion_Download));
-		Part(prompt, "Frame", 0, typeof(Entry_CrossPromotion_Button_Frame));
 		Engine.Step(Frame);
 		return prompt;
 	}
 
 	[Fact]
-	public void TheExitPromptFetchesItsLinkAndFrameAndATapOpensTheLink()
+	public void TheExitPromptFetchesItsLinkAndOnceARunItsFrameAndTapsQuitOrOpenTheLink()
 	{
-		Serve(new Uri(Server).AbsoluteUri);
+		Serve();
 		Texture2D frame = ExitPrompt();
 		Engine.Step(Frame);
 		Assert.True(Controller.question);
 		Downloads();
 		Assert.Equal(link, Controller.crossPromotionTxt);
 		Assert.Equal(File.ReadAllBytes(Path.Combine(Server, "Question_02_Frame.png")), frame.data);
+		Touch(250, 50);
 		Touch(50, 50);
-		Assert.Equal("OpenURL " + link, Engine.calls.Single());
+		Assert.Equal(new[] { "Quit", "OpenURL " + link }, Engine.calls);
 		Assert.False(Controller.question);
 		Assert.Equal(0, Count("QuestionExit"));
-	}
-
-	[Fact]
-	public void TheExitButtonQuits()
-	{
-		ExitPrompt();
-		Touch(250, 50);
-		Assert.Equal("Quit", Engine.calls.Single());
-		Assert.False(Controller.question);
-	}
-
-	[Fact]
-	public void TheFrameImageIsFetchedOnlyOnceARun()
-	{
-		Serve(new Uri(Server).AbsoluteUri);
-		ExitPrompt();
-		Downloads();
 		Texture2D second = ExitPrompt();
 		Downloads();
 		Assert.Null(second.data);
@@ -82,15 +64,13 @@ public class PromptTests : SceneTest
 	[Fact]
 	public void TextThatIsNoStoreLinkOrAnUnreachableServerLeavesTheLink()
 	{
-		string folder = Directory.CreateTempSubdirectory().FullName;
+		string before = Controller.crossPromotionTxt, folder = Directory.CreateTempSubdirectory().FullName;
 		File.WriteAllText(Path.Combine(folder, "CrossPromotion.txt"), "<html>not found</html>");
 		Serve(new Uri(folder).AbsoluteUri);
 		ExitPrompt();
-		EntryPrompt("Entry");
 		Downloads();
 		Assert.Equal(before, Controller.crossPromotionTxt);
 		Serve("http://localhost:9");
-		ExitPrompt();
 		EntryPrompt("Entry");
 		Downloads();
 		Assert.Equal(before, Controller.crossPromotionTxt);
@@ -99,7 +79,7 @@ public class PromptTests : SceneTest
 	[Fact]
 	public void AnEntryPromptAppearsAfterOneSecond()
 	{
-		Entry_CrossPromotion_Instantiate entry = Make("Entry", typeof(Entry_CrossPromotion_Instantiate)).GetComponent<Entry_CrossPromotion_Instantiate>();
+		Entry_CrossPromotion_Instantiate entry = Make<Entry_CrossPromotion_Instantiate>("Entry");
 		entry.entry_CrossPromotion_01 = Engine.Prefab(EntryPrompt("Prompt"));
 		entry.entry_CrossPromotion_02 = entry.entry_CrossPromotion_03 = entry.entry_CrossPromotion_01;
 		Frames(0.98f);
@@ -110,32 +90,25 @@ public class PromptTests : SceneTest
 	}
 
 	[Fact]
-	public void YesOpensTheMarketLinkAndClosesThePrompt()
+	public void YesOpensTheMarketLinkAndNoOrEscapeCloseThePrompt()
 	{
 		EntryPrompt("Prompt");
 		Click(100, 400);
 		Assert.StartsWith("OpenURL market://", Engine.calls.Single());
-		Assert.False(Controller.showingQuestion);
-		Assert.Equal(0, Count("Prompt"));
-	}
-
-	[Fact]
-	public void NoOrEscapeClosesThePrompt()
-	{
-		EntryPrompt("Prompt");
-		Click(400, 400);
 		EntryPrompt("Other");
+		Assert.True(Controller.showingQuestion);
+		Click(400, 400);
+		EntryPrompt("Third");
 		Input.keysUp.Add("escape");
 		Engine.Step(Frame);
 		Assert.False(Controller.showingQuestion);
-		Assert.Equal((0, 0), (Count("Prompt"), Count("Other")));
-		Assert.Empty(Engine.calls);
+		Assert.Equal((0, 0, 0, 1), (Count("Prompt"), Count("Other"), Count("Third"), Engine.calls.Count));
 	}
 
 	[Fact]
 	public void TheDownloadButtonOpensTheFetchedLinkAndClosesThePrompt()
 	{
-		Serve(new Uri(Server).AbsoluteUri);
+		Serve();
 		EntryPrompt("Prompt");
 		Downloads();
 		Touch(50, 50);

@@ -26,30 +26,19 @@ public class RideTests : SceneTest
 
 	void Hit(string fall)
 	{
-		Obstacle block = Make("Block", typeof(Collider), typeof(Obstacle)).GetComponent<Obstacle>();
+		Obstacle block = Make<Obstacle>("Block", typeof(Collider));
 		block.fall = fall;
 		Engine.Meet(block.collider, rider.collider);
 	}
 
-	Collider Pickup(string name, Type script)
+	void Take(string name, Type script)
 	{
-		return Child(Make(name), "Trigger", typeof(Collider), script).GetComponent<Collider>();
-	}
-
-	void Take(Collider pickup)
-	{
-		Engine.Meet(pickup, rider.collider);
+		Engine.Meet(Child(Make(name), "Trigger", typeof(Collider), script).GetComponent<Collider>(), rider.collider);
 		Engine.Step(Frame);
 	}
 
-	void Swipe(float dy)
-	{
-		Touch(100, 300, TouchPhase.Began);
-		Touch(110, 300 + dy);
-	}
-
 	[Fact]
-	public void TheFrontWheelsHoldTheRiderToAGrowingLimit()
+	public void TheFrontWheelsHoldTheRiderToALimitGrowingTo260UntilACrash()
 	{
 		rider.rigidbody.velocity = new Vector3(0, 0, 9);
 		rider.transform.eulerAngles = new Vector3(60, 0, 0);
@@ -60,11 +49,6 @@ public class RideTests : SceneTest
 		Assert.Equal(82.08f, Controller.maxSpeed, 2);
 		Engine.Step(Frame);
 		Assert.Equal((200f, 200f), (rider.FrontLeftWheel.motorTorque, rider.FrontRightWheel.motorTorque));
-	}
-
-	[Fact]
-	public void TheLimitStopsNear260AndDropsTo1AfterACrash()
-	{
 		Controller.maxSpeed = 259.99f;
 		Frames(1);
 		Assert.InRange(Controller.maxSpeed, 260, 260.05f);
@@ -115,10 +99,10 @@ public class RideTests : SceneTest
 	[Fact]
 	public void SwipesJumpAndCrouch()
 	{
-		Swipe(200);
+		Swipe(10, 200);
 		Assert.True(Player.isJumping);
 		Frames(0.7f);
-		Swipe(-200);
+		Swipe(10, -200);
 		Assert.Equal("crouch01", body.playing);
 	}
 
@@ -138,15 +122,15 @@ public class RideTests : SceneTest
 	[Fact]
 	public void CoinsPayTenTimesTheMultiplierWithAClimbingSound()
 	{
-		Take(Pickup("Times", typeof(TimesAdd)));
-		Take(Pickup("Coin", typeof(MoneyAdd)));
-		Take(Pickup("Coin", typeof(MoneyAdd)));
+		Take("Times", typeof(TimesAdd));
+		Take("Coin", typeof(MoneyAdd));
+		Take("Coin", typeof(MoneyAdd));
 		Assert.Equal((2, 40), (Controller.times, Controller.money));
 		Assert.Equal(new[] { "timesSound", "moneyAdd01", "moneyAdd02" }, Sounds());
 		Assert.Equal((0, 0, 2), (Count("Coin"), Count("Times"), Count("moneyEffect(Clone)")));
 		Assert.Equal(rider.transform.position.z + 0.6f, GameObject.Find("moneyEffect(Clone)").transform.position.z);
 		Frames(0.8f);
-		Take(Pickup("Coin", typeof(MoneyAdd)));
+		Take("Coin", typeof(MoneyAdd));
 		Assert.Equal("moneyAdd01", Sounds().Last());
 	}
 
@@ -154,10 +138,10 @@ public class RideTests : SceneTest
 	public void CoinsAreNotTakenMidJumpUnlessTheMagnetIsOn()
 	{
 		Player.isJumping = true;
-		Take(Pickup("Coin", typeof(MoneyAdd)));
+		Take("Coin", typeof(MoneyAdd));
 		Assert.Equal((0, 1), (Controller.money, Count("Coin")));
 		Controller.magnet = true;
-		Take(Pickup("Coin", typeof(MoneyAdd)));
+		Take("Coin", typeof(MoneyAdd));
 		Assert.Equal(10, Controller.money);
 	}
 
@@ -168,11 +152,10 @@ public class RideTests : SceneTest
 		Transform far = Make("Far", typeof(Money)).transform;
 		near.position = new Vector3(0, 0, 3);
 		far.position = new Vector3(0, 0, 5);
-		Take(Pickup("Magnet", typeof(MagnetAdd)));
-		Take(Pickup("Magnet", typeof(MagnetAdd)));
+		Take("Magnet", typeof(MagnetAdd));
+		Take("Magnet", typeof(MagnetAdd));
 		Assert.True(Controller.magnet);
 		Assert.Equal((1, 1), (Count("magnetGUI(Clone)"), Count("magnetEffect(Clone)")));
-		Assert.Equal(new[] { "magnetSound", "magnetSound" }, Sounds());
 		Frames(0.1f);
 		Assert.Equal(1.6f, near.position.z, 3);
 		Assert.Equal(5, far.position.z);

@@ -13,7 +13,7 @@ public abstract class SceneTest
 {
 	protected const float Frame = 0.02f;
 
-	// The scripts' static state as the game starts, put back before each test.
+	// Put back before each test.
 	static readonly Dictionary<FieldInfo, object> Statics = typeof(Controller).GetFields().Concat(typeof(Player).GetFields())
 		.Where(f => f.IsStatic).ToDictionary(f => f, f => f.GetValue(null));
 
@@ -32,6 +32,11 @@ public abstract class SceneTest
 		GameObject made = new GameObject(name);
 		foreach (Type type in components) typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(made, null);
 		return made;
+	}
+
+	protected static T Make<T>(string name, params Type[] components) where T : Component
+	{
+		return Make(name, components.Append(typeof(T)).ToArray()).GetComponent<T>();
 	}
 
 	protected static GameObject Prefab(string name, params Type[] components)
@@ -54,25 +59,20 @@ public abstract class SceneTest
 		return child;
 	}
 
-	/// <summary>Gives each empty clip, wheel and prefab field of the object's scripts one named after the field.</summary>
+	/// <summary>Gives each empty clip, wheel and prefab field one named after it.</summary>
 	protected static GameObject Fill(GameObject made)
 	{
 		foreach (MonoBehaviour script in made.components.OfType<MonoBehaviour>())
 			foreach (FieldInfo field in script.GetType().GetFields().Where(f => f.GetValue(script) == null))
 			{
 				if (field.FieldType == typeof(GameObject)) field.SetValue(script, Prefab(field.Name));
-				if (field.FieldType == typeof(WheelCollider)) field.SetValue(script, Make(field.Name, typeof(WheelCollider)).GetComponent<WheelCollider>());
-				if (field.FieldType == typeof(AudioClip) || field.FieldType == typeof(AnimationClip))
-				{
-					UnityEngine.Object clip = (UnityEngine.Object)Activator.CreateInstance(field.FieldType);
-					clip.name = field.Name;
-					field.SetValue(script, clip);
-				}
+				if (field.FieldType == typeof(WheelCollider)) field.SetValue(script, Make<WheelCollider>(field.Name));
+				if (field.FieldType == typeof(AudioClip)) field.SetValue(script, new AudioClip { name = field.Name });
+				if (field.FieldType == typeof(AnimationClip)) field.SetValue(script, new AnimationClip { name = field.Name });
 			}
 		return made;
 	}
 
-	/// <summary>Steps frames until every download started has finished, and one more.</summary>
 	protected static void Downloads()
 	{
 		do
@@ -88,14 +88,18 @@ public abstract class SceneTest
 		for (int i = (int)Math.Round(seconds / Frame); i > 0; i--) Engine.Step(Frame);
 	}
 
-	/// <summary>One finger at the point in the given phase, for one frame.</summary>
 	protected static void Touch(float x, float y, TouchPhase phase = TouchPhase.Ended)
 	{
 		Input.touches = new[] { new UnityEngine.Touch { phase = phase, position = new Vector2(x, y) } };
 		Engine.Step(Frame);
 	}
 
-	/// <summary>Mouse button 0 released at the point, for one frame.</summary>
+	protected static void Swipe(float dx, float dy)
+	{
+		Touch(240, 300, TouchPhase.Began);
+		Touch(240 + dx, 300 + dy);
+	}
+
 	protected static void Click(float x, float y)
 	{
 		Input.mousePosition = new Vector3(x, y);
