@@ -22,11 +22,11 @@ public class LevelTests : SceneTest
 		{
 			Controller.level = level;
 			Fill(Make("Loading", typeof(Loading)));
-			GameObject info = Make("Info", typeof(GUIText), typeof(Loading_Info_Objective));
-			GameObject shown = Make("Speed", typeof(GUIText), typeof(Loading_Info_Speed));
+			GUIText info = Make<GUIText>("Info", typeof(Loading_Info_Objective));
+			GUIText shown = Make<GUIText>("Speed", typeof(Loading_Info_Speed));
 			GUIText number = Make<GUIText>("Level", typeof(Loading_Info_Level));
 			Frames(3.02f);
-			Assert.Equal(("LoadLevel Level_" + scene, "$ " + objective + " pts", speed), (Engine.calls.Last(), info.GetComponent<GUIText>().text, shown.GetComponent<GUIText>().text));
+			Assert.Equal(("LoadLevel Level_" + scene, "$ " + objective + " pts", speed), (Engine.calls.Last(), info.text, shown.text));
 			Assert.Equal("0" + level, number.text);
 		}
 		Assert.Equal(20000, Controller.objective);

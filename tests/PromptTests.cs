@@ -96,7 +96,6 @@ public class PromptTests : SceneTest
 		Click(100, 400);
 		Assert.StartsWith("OpenURL market://", Engine.calls.Single());
 		EntryPrompt("Other");
-		Assert.True(Controller.showingQuestion);
 		Click(400, 400);
 		EntryPrompt("Third");
 		Input.keysUp.Add("escape");

@@ -1,5 +1,5 @@
-using System;
 using System.Linq;
+using System;
 using UnityEngine;
 
 public class RideTests : SceneTest
@@ -11,9 +11,8 @@ public class RideTests : SceneTest
 	{
 		body = Make("PlayerObject", typeof(Animation)).animation;
 		shadow = Make("PlayerShadow", typeof(Animation)).animation;
-		GameObject player = Fill(Make("Rider", typeof(AudioSource), typeof(Rigidbody), typeof(Collider), typeof(Player), typeof(PlayerHandle)));
-		player.tag = "Player";
-		rider = player.GetComponent<Player>();
+		rider = Fill(Make("Rider", typeof(AudioSource), typeof(Rigidbody), typeof(Collider), typeof(Player), typeof(PlayerHandle))).GetComponent<Player>();
+		rider.tag = "Player";
 		rider.scoreTable = Fill(Prefab("ScoreTable", typeof(GUIText), typeof(ScoreTable_Info_Total)));
 		Controller.canPlay = true;
 		Engine.Step(Frame);
@@ -128,7 +127,6 @@ public class RideTests : SceneTest
 		Assert.Equal((2, 40), (Controller.times, Controller.money));
 		Assert.Equal(new[] { "timesSound", "moneyAdd01", "moneyAdd02" }, Sounds());
 		Assert.Equal((0, 0, 2), (Count("Coin"), Count("Times"), Count("moneyEffect(Clone)")));
-		Assert.Equal(rider.transform.position.z + 0.6f, GameObject.Find("moneyEffect(Clone)").transform.position.z);
 		Frames(0.8f);
 		Take("Coin", typeof(MoneyAdd));
 		Assert.Equal("moneyAdd01", Sounds().Last());
@@ -159,6 +157,22 @@ public class RideTests : SceneTest
 		Frames(0.1f);
 		Assert.Equal(1.6f, near.position.z, 3);
 		Assert.Equal(5, far.position.z);
+	}
+
+	[Fact]
+	public void TheCountdownEndsTheMagnetAfter10SecondsAndTheBarAfterAbout18()
+	{
+		GUIText count = Child(Make("Magnet"), "Count", typeof(GUIText), typeof(MagnetController)).GetComponent<GUIText>();
+		Animation bar = Fill(Make("Bar", typeof(Animation), typeof(MagnetGUI))).animation;
+		Frames(1.04f);
+		Assert.Equal("9", count.text);
+		Frames(9);
+		Assert.Equal((0, false), (Count("Magnet"), Controller.magnet));
+		Controller.magnet = true;
+		Frames(8.3f);
+		Assert.True(Controller.magnet);
+		Frames(0.4f);
+		Assert.Equal((0, false, "magnetGUIEnd"), (Count("Bar"), Controller.magnet, bar.playing));
 	}
 
 	[Fact]

@@ -61,9 +61,9 @@ public class RoadTests : SceneTest
 		RoadBlocksCreator blocks = Make<RoadBlocksCreator>("Blocks");
 		objects.roadBlocks = new[] { Prefab("Crate") };
 		blocks.roadBlocks = new[] { Prefab("Block") };
-		objects.position01 = blocks.position01 = 1;
-		objects.position02 = blocks.position02 = 2;
-		objects.position03 = blocks.position03 = 3;
+		blocks.position01 = 1;
+		blocks.position02 = 2;
+		blocks.position03 = 3;
 		Controller.maxSpeed = 100;
 		Frames(1.1f);
 		Assert.Equal(0, Count("Crate(Clone)"));
@@ -105,8 +105,7 @@ public class RoadTests : SceneTest
 	{
 		GameObject thing = Make("Thing", typeof(Rigidbody), typeof(Collider), typeof(DestroyCollider));
 		Frames(1.98f);
-		Assert.Equal(9, thing.layer);
-		Assert.True(Physics.GetIgnoreLayerCollision(9, 9));
+		Assert.Equal((9, true), (thing.layer, Physics.GetIgnoreLayerCollision(9, 9)));
 		Frames(0.04f);
 		Assert.Null(thing.GetComponent<Rigidbody>());
 		Assert.Null(thing.GetComponent<Collider>());

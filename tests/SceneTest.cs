@@ -30,7 +30,7 @@ public abstract class SceneTest
 	protected static GameObject Make(string name, params Type[] components)
 	{
 		GameObject made = new GameObject(name);
-		foreach (Type type in components) typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(made, null);
+		foreach (Type type in components) made.Add((Component)Activator.CreateInstance(type));
 		return made;
 	}
 
@@ -44,7 +44,7 @@ public abstract class SceneTest
 		return Engine.Prefab(Make(name, components));
 	}
 
-	/// <summary>An object with a sound and a 100x100 GUITexture at the screen's corner.</summary>
+	// With a sound and a 100x100 GUITexture at the corner.
 	protected static GameObject Button(string name, params Type[] components)
 	{
 		GameObject button = Make(name, new[] { typeof(AudioSource), typeof(GUITexture) }.Concat(components).ToArray());

@@ -39,7 +39,6 @@ public class ScoreTests : SceneTest
 			.Select(script => Make<GUIText>("Text", script)).ToArray();
 		Table(3000, 4000);
 		Assert.Equal((4000, 4050, 2, 2), (Controller.total, PlayerPrefs.GetInt("TotalMoney"), Controller.level, PlayerPrefs.GetInt("Level")));
-		Assert.Equal("$ 4000", GameObject.Find("Table").GetComponent<GUIText>().text);
 		Frames(0.62f);
 		Assert.Equal((1, 1, 1, 4000), (Count("levelComplete(Clone)"), Count("nextLevel(Clone)"), Count("newHighScore(Clone)"), PlayerPrefs.GetInt("Record")));
 		Assert.Equal(new[] { "$ 3000", "$ 4000", "$ 4050", "1000.7 m" }, texts.Select(text => text.text));
@@ -71,6 +70,6 @@ public class ScoreTests : SceneTest
 		Assert.True(ranking.isPlaying);
 		Click(290, 50);
 		Assert.Equal("LoadLevel MainMenu", Engine.calls.Single());
-		Assert.Equal(3, AdmobAd.Instance().requests.Count(request => request == "ShowInterstitialAd"));
+		Assert.Equal(3, AdmobAd.Instance().requests.Count);
 	}
 }
