@@ -239,7 +239,7 @@ namespace UnityEngine
 		/// <summary>Takes an object and its children out of the scene, to be held as a prefab.</summary>
 		public static GameObject Prefab(GameObject root)
 		{
-			foreach (GameObject g in Tree(root)) { g.inScene = false; scene.Remove(g); }
+			foreach (GameObject g in Tree(root)) Leave(g);
 			return root;
 		}
 
@@ -302,7 +302,7 @@ namespace UnityEngine
 				if (dead is GameObject)
 				{
 					GameObject g = (GameObject)dead;
-					foreach (GameObject child in Tree(g)) { child.inScene = false; scene.Remove(child); }
+					foreach (GameObject child in Tree(g)) Leave(child);
 					g.transform.parent = null;
 				}
 				else ((Component)dead).gameObject.components.Remove((Component)dead);
@@ -311,7 +311,7 @@ namespace UnityEngine
 			if (levelToLoad != null)
 			{
 				foreach (GameObject g in scene.ToList())
-					if (!Kept(g)) { g.inScene = false; scene.Remove(g); }
+					if (!Kept(g)) Leave(g);
 				Application.loadedLevelName = levelToLoad;
 				levelToLoad = null;
 			}
@@ -319,6 +319,12 @@ namespace UnityEngine
 			Input.Clear();
 			Time.now += Time.deltaTime;
 			frame++;
+		}
+
+		static void Leave(GameObject g)
+		{
+			g.inScene = false;
+			scene.Remove(g);
 		}
 
 		static bool Kept(GameObject g)
