@@ -24,7 +24,6 @@ namespace UnityEngine
 
 	public sealed class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		public float pitch = 1;
 		[NonSerialized] public bool isPlaying;
 		[NonSerialized] public readonly List<AudioClip> oneShots = new List<AudioClip>();
