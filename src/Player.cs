@@ -102,8 +102,9 @@ public class Player : MonoBehaviour
 		if (Controller.maxSpeed < 260)
 		Controller.maxSpeed += 2 * Time.deltaTime;
 		
-		// Pitch above 40 degrees is clamped back to 40.
-		if (transform.eulerAngles.x > 40)
+		// Pitch above 40 degrees is clamped back to 40. A backward tilt reads just under 360 and is
+		// left alone.
+		if (transform.eulerAngles.x > 40 && transform.eulerAngles.x < 180)
 		{
 			int _eulerX = 40;
 			Vector3 _euler = transform.eulerAngles;

@@ -104,7 +104,7 @@ public class RoadBlocksCreator : MonoBehaviour
 			intervalA = 1f;
 			intervalB = 1f;
 		}
-		if (Controller.maxSpeed > 161 && Controller.maxSpeed < 240)
+		if (Controller.maxSpeed >= 160 && Controller.maxSpeed <= 240)
 		{
 			intervalA = 0.8f;
 			intervalB = 0.8f;

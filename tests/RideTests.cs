@@ -40,14 +40,15 @@ public class RideTests : SceneTest
 	public void TheFrontWheelsHoldTheRiderToALimitGrowingTo260UntilACrash()
 	{
 		rider.rigidbody.velocity = new Vector3(0, 0, 9);
-		rider.transform.eulerAngles = new Vector3(60, 0, 0);
+		rider.transform.eulerAngles = new Vector3(60, 0);
 		Engine.Step(Frame);
 		Assert.Equal((-200f, -200f), (rider.FrontLeftWheel.motorTorque, rider.FrontRightWheel.motorTorque));
 		Assert.Equal(40, rider.transform.eulerAngles.x);
 		Frames(1);
 		Assert.Equal(82.08f, Controller.maxSpeed, 2);
+		rider.transform.eulerAngles = new Vector3(-5, 0);
 		Engine.Step(Frame);
-		Assert.Equal((200f, 200f), (rider.FrontLeftWheel.motorTorque, rider.FrontRightWheel.motorTorque));
+		Assert.Equal((200f, 200f, 355f), (rider.FrontLeftWheel.motorTorque, rider.FrontRightWheel.motorTorque, rider.transform.eulerAngles.x));
 		Controller.maxSpeed = 259.99f;
 		Frames(1);
 		Assert.InRange(Controller.maxSpeed, 260, 260.05f);
