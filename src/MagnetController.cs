@@ -14,7 +14,7 @@ public class MagnetController : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		Controller.magnet = true;
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		TimeController();
 	}
 

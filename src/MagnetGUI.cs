@@ -30,7 +30,7 @@ public class MagnetGUI : MonoBehaviour
 	{
 		Controller.showButtons = true;
 		GUI.depth = 0;
-		yield return (object)new WaitForSeconds(0.5f);
+		yield return new WaitForSeconds(0.5f);
 		canShow = true;
 	}
 
@@ -60,7 +60,7 @@ public class MagnetGUI : MonoBehaviour
 	public virtual IEnumerator MagnetEnd()
 	{
 		base.animation.Play(magnetGUIEnd.name);
-		yield return (object)new WaitForSeconds(0.5f);
+		yield return new WaitForSeconds(0.5f);
 		UnityEngine.Object.Destroy(base.gameObject);
 		// Destroy takes effect at the end of the frame, so this line still runs.
 		Controller.magnet = false;

@@ -28,10 +28,10 @@ public class Pause : MonoBehaviour
 		if(Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition) && !Controller.isPaused)
 		{
 		Controller.volume = 0;
-		AudioListener.volume = (float)0;
+		AudioListener.volume = 0;
 		// timeScale 0 freezes deltaTime-based growth and WaitForSeconds coroutines until play
 		// resumes.
-		Time.timeScale = (float)0;
+		Time.timeScale = 0;
 		Controller.isPaused = true;
 		Instantiate(backGroundPause);
 		}
@@ -41,9 +41,9 @@ public class Pause : MonoBehaviour
 	{
 		if (!Controller.isPaused)
 		{
-		AudioListener.volume = (float)0;
+		AudioListener.volume = 0;
 		Controller.volume = 0;
-		Time.timeScale = (float)0;
+		Time.timeScale = 0;
 		Controller.isPaused = true;
 		Instantiate(backGroundPause);
 		}
@@ -63,7 +63,7 @@ public class Pause : MonoBehaviour
 			{
 				// Time scale and volume must be restored before loading, or the menu scene would
 				// stay frozen and silent.
-				AudioListener.volume = (float)1;
+				AudioListener.volume = 1;
 				Controller.volume = 5;
 				Time.timeScale = 1.0f;
 				Application.LoadLevel("MainMenu");
@@ -71,7 +71,7 @@ public class Pause : MonoBehaviour
 			
 			if(GUI.Button(new Rect(positionXContinue,positionYContinue,sizeXContinue,sizeYContinue), buttonContinueTexture)) 
 			{
-				AudioListener.volume = (float)1;
+				AudioListener.volume = 1;
 				Controller.volume = 5;
 				Time.timeScale = 1.0f;
 				Controller.isPaused = false;

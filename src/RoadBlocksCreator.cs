@@ -35,13 +35,13 @@ public class RoadBlocksCreator : MonoBehaviour
 		// Only the first pass waits the extra second, because canCreate then stays true.
 		if (!canCreate)
 		{
-			yield return (object)new WaitForSeconds(1f);
+			yield return new WaitForSeconds(1f);
 			canCreate = true;
 		}
 		// Update keeps intervalA and intervalB equal, so the wait is fixed for the current speed
 		// band.
 		interval = UnityEngine.Random.Range(intervalA, intervalB);
-		yield return (object)new WaitForSeconds(interval);
+		yield return new WaitForSeconds(interval);
 		StartCoroutine(Restart());
 		GameObject.Find("Controller").SendMessage("PitchAdd", SendMessageOptions.DontRequireReceiver);
 	}
@@ -92,7 +92,7 @@ public class RoadBlocksCreator : MonoBehaviour
 			position3.x = x3;
 			base.transform.position = position3;
 		}
-		yield return (object)new WaitForSeconds(0.1f);
+		yield return new WaitForSeconds(0.1f);
 		Emitter();
 	}
 

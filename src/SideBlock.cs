@@ -15,7 +15,7 @@ public class SideBlock : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		yield return (object)new WaitForSeconds(0.2f);
+		yield return new WaitForSeconds(0.2f);
 		start = true;
 		player = GameObject.Find("Player");
 	}

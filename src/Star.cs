@@ -12,7 +12,7 @@ public class Star : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		yield return (object)new WaitForSeconds(0.08f);
+		yield return new WaitForSeconds(0.08f);
 		UnityEngine.Object.Destroy(base.gameObject);
 	}
 
