@@ -54,10 +54,9 @@ public class Pause : MonoBehaviour
 	/// </summary>
 	void OnGUI()
 	{
-		bool _gameLive = true;
 		GUI.skin = mainSkin;
 		
-		if (Controller.isPaused == _gameLive)
+		if (Controller.isPaused)
 		{
 			if (GUI.Button(new Rect(positionXMenu,positionYMenu,sizeXMenu,sizeYMenu), buttonMenuTexture))
 			{

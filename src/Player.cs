@@ -95,8 +95,6 @@ public class Player : MonoBehaviour
 
 	void Update ()
 	{
-		bool _gamePlay = true;
-		
 		// The limit grows by 2 per second, so it climbs from 80 to 260 in about 90 seconds. The
 		// last frame can push it slightly past 260.
 		if (Controller.maxSpeed < 260)
@@ -138,23 +136,23 @@ public class Player : MonoBehaviour
 			moneyAddPitch = 1;
 		}
 
-		if (Controller.canPlay == _gamePlay)
+		if (Controller.canPlay)
 		{
 			// The default animation plays only while no jump or crouch is running, so it does not
 			// cut their clips short.
-			if (canJump == _gamePlay && canCrouch == _gamePlay)
+			if (canJump && canCrouch)
 			playerObject.animation.Play();
 
 			// GetKey repeats every frame the key is held. The canJump and canAct guard in Jump
 			// stops the jump from restarting.
-			if(Input.GetKey("space") && Controller.canPlay == _gamePlay)
+			if(Input.GetKey("space") && Controller.canPlay)
 			StartCoroutine("Jump");
 
-			if(Input.GetKeyDown(KeyCode.S) && Controller.canPlay == _gamePlay)
+			if(Input.GetKeyDown(KeyCode.S) && Controller.canPlay)
 			StartCoroutine("Crouch");
 			
 			// After a crash the limit drops to 1, so the motors brake the board almost to a stop.
-			if (fall == _gamePlay && Controller.maxSpeed > 2)
+			if (fall && Controller.maxSpeed > 2)
 			Controller.maxSpeed = 1;
 		}
 	}
@@ -165,9 +163,7 @@ public class Player : MonoBehaviour
 	/// </summary>
 	IEnumerator Jump()
 	{
-		bool _gamePlay = true;
-		
-		if (canJump == _gamePlay && canAct == _gamePlay)
+		if (canJump && canAct)
 		{
 			isJumping = true;
 			
@@ -223,9 +219,7 @@ public class Player : MonoBehaviour
 	/// </summary>
 	IEnumerator Crouch()
 	{
-		bool _gamePlay = true;
-		
-		if (canCrouch == _gamePlay && canAct == _gamePlay)
+		if (canCrouch && canAct)
 		{
 		canCrouch = false;
 		canAct = false;
@@ -242,9 +236,7 @@ public class Player : MonoBehaviour
 	/// </summary>
 	IEnumerator Fall()
 	{
-		bool _gamePlay = true;
-		
-		if (canJump == _gamePlay && fall == false)
+		if (canJump && fall == false)
 		{
 		audio.Stop();
 		audio.PlayOneShot(ouch);
@@ -266,9 +258,7 @@ public class Player : MonoBehaviour
 	/// </summary>
 	IEnumerator FallUp()
 	{
-		bool _gamePlay = true;
-		
-		if (canCrouch == _gamePlay && fall == false)
+		if (canCrouch && fall == false)
 		{
 		audio.Stop();
 		audio.PlayOneShot(ouch);

@@ -24,9 +24,7 @@ public class PlayerHandle : MonoBehaviour
 	
 	void Update() 
 	{
-		bool _gamePlay = true;
-		
-		if (Controller.canPlay == _gamePlay) 
+		if (Controller.canPlay) 
 		{
 			// Tilt mode maps acceleration.y in -1..1 to a target of up to ±80 degrees. The Lerp
 			// with deltaTime*5 eases toward it.

@@ -16,8 +16,7 @@ public class Selection_Selector : MonoBehaviour {
 	
 	public virtual void Update()
 	{
-		bool shown = true;
-		if(this.show == shown)
+		if(this.show)
 		{
 			((GUITexture)this.GetComponent(typeof(GUITexture))).enabled = true;
 		}
@@ -52,9 +51,8 @@ public class Selection_Selector : MonoBehaviour {
 	}
 	public virtual IEnumerator Clock()
 	{
-		bool shown = true;
 		yield return new WaitForSeconds(0.3F);
-		if(this.show == shown)
+		if(this.show)
 		{
 			this.show = false;
 		}

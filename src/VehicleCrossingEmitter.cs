@@ -17,11 +17,9 @@ public class VehicleCrossingEmitter : MonoBehaviour
 
 	void Emitter()
 	{
-		bool _gamePlay = true;
-		
 		// Random.Range(1,4) returns 1 to 3, so a vehicle spawns one time in three, once at Start,
 		// and only while play is enabled.
-		if(Random.Range(1,4) < 2 && Controller.canPlay == _gamePlay)
+		if(Random.Range(1,4) < 2 && Controller.canPlay)
 		{
 		// The index runs from 0 to vehiclesQTY-1, so vehiclesQTY must not exceed the array length.
 		GameObject _vehicles = (GameObject)Instantiate(vehicles[Random.Range(0,vehiclesQTY)]);
