@@ -104,9 +104,8 @@ public class Player : MonoBehaviour
 		// left alone.
 		if (transform.eulerAngles.x > 40 && transform.eulerAngles.x < 180)
 		{
-			int _eulerX = 40;
 			Vector3 _euler = transform.eulerAngles;
-			_euler.x = _eulerX;
+			_euler.x = 40;
 			transform.eulerAngles = _euler;
 		}
 
@@ -325,15 +324,13 @@ public class Player : MonoBehaviour
 		GameObject _moneyEffect = (GameObject)Instantiate(moneyEffect);
 		_moneyEffect.transform.position = transform.position;
 		
-		float _posY = transform.position.y;
 		Vector3 _pos = _moneyEffect.transform.position;
-		_pos.y = _posY;
+		_pos.y = transform.position.y;
 		_moneyEffect.transform.position = _pos;
 		
 		// Effects spawn at the rider, 0.6 units ahead on z.
-		float _posZ = transform.position.z + 0.6f;
 		Vector3 _poZ = _moneyEffect.transform.position;
-		_poZ.z = _posZ;
+		_poZ.z = transform.position.z + 0.6f;
 		_moneyEffect.transform.position = _poZ;
 	}
 	
@@ -346,14 +343,12 @@ public class Player : MonoBehaviour
 		GameObject _timesEffect = (GameObject)Instantiate(timesEffect);
 		_timesEffect.transform.position = transform.position;
 		
-		float _posY = transform.position.y;
 		Vector3 _pos = _timesEffect.transform.position;
-		_pos.y = _posY;
+		_pos.y = transform.position.y;
 		_timesEffect.transform.position = _pos;
 		
-		float _posZ = transform.position.z + 0.6f;
 		Vector3 _poZ = _timesEffect.transform.position;
-		_poZ.z = _posZ;
+		_poZ.z = transform.position.z + 0.6f;
 		_timesEffect.transform.position = _poZ;
 	}
 	
@@ -371,14 +366,12 @@ public class Player : MonoBehaviour
 		GameObject _magnetEffect = (GameObject)Instantiate(magnetEffect);
 		_magnetEffect.transform.position = transform.position;
 		
-		float _posY = transform.position.y;
 		Vector3 _pos = _magnetEffect.transform.position;
-		_pos.y = _posY;
+		_pos.y = transform.position.y;
 		_magnetEffect.transform.position = _pos;
 		
-		float _posZ = transform.position.z + 0.6f;
 		Vector3 _poZ = _magnetEffect.transform.position;
-		_poZ.z = _posZ;
+		_poZ.z = transform.position.z + 0.6f;
 		_magnetEffect.transform.position = _poZ;
 		}
 	}

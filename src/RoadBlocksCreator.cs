@@ -51,18 +51,15 @@ public class RoadBlocksCreator : MonoBehaviour
 		// The integer Range excludes its upper bound, so roadBlocksQTY must not exceed the
 		// roadBlocks length.
 		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(roadBlocks[UnityEngine.Random.Range(0, roadBlocksQTY)]);
-		float x = base.transform.position.x;
 		Vector3 position = gameObject.transform.position;
-		position.x = x;
+		position.x = base.transform.position.x;
 		gameObject.transform.position = position;
 		// Blocks spawn half a unit above the creator.
-		float y = base.transform.position.y + 0.5f;
 		Vector3 position2 = gameObject.transform.position;
-		position2.y = y;
+		position2.y = base.transform.position.y + 0.5f;
 		gameObject.transform.position = position2;
-		float z = base.transform.position.z;
 		Vector3 position3 = gameObject.transform.position;
-		position3.z = z;
+		position3.z = base.transform.position.z;
 		gameObject.transform.position = position3;
 		StartCoroutine(Start());
 	}
@@ -73,23 +70,20 @@ public class RoadBlocksCreator : MonoBehaviour
 		int xRange = UnityEngine.Random.Range(1, 4);
 		if (xRange == 1)
 		{
-			float x = position01;
 			Vector3 position = base.transform.position;
-			position.x = x;
+			position.x = position01;
 			base.transform.position = position;
 		}
 		if (xRange == 2)
 		{
-			float x2 = position02;
 			Vector3 position2 = base.transform.position;
-			position2.x = x2;
+			position2.x = position02;
 			base.transform.position = position2;
 		}
 		if (xRange == 3)
 		{
-			float x3 = position03;
 			Vector3 position3 = base.transform.position;
-			position3.x = x3;
+			position3.x = position03;
 			base.transform.position = position3;
 		}
 		yield return new WaitForSeconds(0.1f);

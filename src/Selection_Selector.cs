@@ -24,29 +24,21 @@ public class Selection_Selector : MonoBehaviour {
 		{
 			((GUITexture)this.GetComponent(typeof(GUITexture))).enabled = false;
 		}
-		float playerOneX;
 		Vector3 playerOnePosition;
-		float playerTwoX;
 		Vector3 playerTwoPosition;
 		if(Controller.player == 1)
 		{
-			playerOneX = 0.24F;
 			// Vector3 is a struct, so a copy is edited and assigned back; for a GUITexture, x is a
 			// fraction of screen width.
 			playerOnePosition = this.transform.position;
-			float assignedX;
-			playerOnePosition.x = assignedX = playerOneX;
-			Vector3 assignedPosition;
-			this.transform.position = assignedPosition = playerOnePosition;
+			playerOnePosition.x = 0.24F;
+			this.transform.position = playerOnePosition;
 		}
 		else
 		{
-			playerTwoX = 0.72F;
 			playerTwoPosition = this.transform.position;
-			float assignedOtherX;
-			playerTwoPosition.x = assignedOtherX = playerTwoX;
-			Vector3 assignedOtherPosition;
-			this.transform.position = assignedOtherPosition = playerTwoPosition;
+			playerTwoPosition.x = 0.72F;
+			this.transform.position = playerTwoPosition;
 		}
 	}
 	public virtual IEnumerator Clock()

@@ -25,13 +25,11 @@ public class SideBlock : MonoBehaviour
 		if (start == true)
 		{
 			// Only y and z follow the player, so the wall keeps its own x.
-			float y = player.transform.position.y;
 			Vector3 position = base.transform.position;
-			position.y = y;
+			position.y = player.transform.position.y;
 			base.transform.position = position;
-			float z = player.transform.position.z;
 			Vector3 position2 = base.transform.position;
-			position2.z = z;
+			position2.z = player.transform.position.z;
 			base.transform.position = position2;
 		}
 	}

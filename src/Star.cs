@@ -18,17 +18,14 @@ public class Star : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float x = base.transform.localScale.x + 1 * Time.deltaTime;
 		Vector3 localScale = base.transform.localScale;
-		localScale.x = x;
+		localScale.x = base.transform.localScale.x + 1 * Time.deltaTime;
 		base.transform.localScale = localScale;
-		float y = base.transform.localScale.y + 1 * Time.deltaTime;
 		Vector3 localScale2 = base.transform.localScale;
-		localScale2.y = y;
+		localScale2.y = base.transform.localScale.y + 1 * Time.deltaTime;
 		base.transform.localScale = localScale2;
-		float z = base.transform.localScale.z + 1 * Time.deltaTime;
 		Vector3 localScale3 = base.transform.localScale;
-		localScale3.z = z;
+		localScale3.z = base.transform.localScale.z + 1 * Time.deltaTime;
 		base.transform.localScale = localScale3;
 	}
 }

@@ -24,19 +24,16 @@ public class VehicleCrossingEmitter : MonoBehaviour
 		// The index runs from 0 to vehiclesQTY-1, so vehiclesQTY must not exceed the array length.
 		GameObject _vehicles = (GameObject)Instantiate(vehicles[Random.Range(0,vehiclesQTY)]);
 		
-		float _posX = transform.position.x;
 		Vector3 _pos = _vehicles.transform.position;
-		_pos.x = _posX;
+		_pos.x = transform.position.x;
 		_vehicles.transform.position = _pos;
 		
-		float _posY = transform.position.y;
 		Vector3 _poY = _vehicles.transform.position;
-		_poY.y = _posY;
+		_poY.y = transform.position.y;
 		_vehicles.transform.position = _poY;
 		
-		float _posZ = transform.position.z;
 		Vector3 _poZ = _vehicles.transform.position;
-		_poZ.z = _posZ;
+		_poZ.z = transform.position.z;
 		_vehicles.transform.position = _poZ;
 		}
 	}
