@@ -329,9 +329,9 @@ public class Player : MonoBehaviour
 		_moneyEffect.transform.position = _pos;
 		
 		// Effects spawn at the rider, 0.6 units ahead on z.
-		Vector3 _poZ = _moneyEffect.transform.position;
-		_poZ.z = transform.position.z + 0.6f;
-		_moneyEffect.transform.position = _poZ;
+		Vector3 _posZ = _moneyEffect.transform.position;
+		_posZ.z = transform.position.z + 0.6f;
+		_moneyEffect.transform.position = _posZ;
 	}
 	
 	void TimesAdd()
@@ -347,9 +347,9 @@ public class Player : MonoBehaviour
 		_pos.y = transform.position.y;
 		_timesEffect.transform.position = _pos;
 		
-		Vector3 _poZ = _timesEffect.transform.position;
-		_poZ.z = transform.position.z + 0.6f;
-		_timesEffect.transform.position = _poZ;
+		Vector3 _posZ = _timesEffect.transform.position;
+		_posZ.z = transform.position.z + 0.6f;
+		_timesEffect.transform.position = _posZ;
 	}
 	
 	void MagnetAdd()
@@ -370,9 +370,9 @@ public class Player : MonoBehaviour
 		_pos.y = transform.position.y;
 		_magnetEffect.transform.position = _pos;
 		
-		Vector3 _poZ = _magnetEffect.transform.position;
-		_poZ.z = transform.position.z + 0.6f;
-		_magnetEffect.transform.position = _poZ;
+		Vector3 _posZ = _magnetEffect.transform.position;
+		_posZ.z = transform.position.z + 0.6f;
+		_magnetEffect.transform.position = _posZ;
 		}
 	}
 	

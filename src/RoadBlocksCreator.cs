@@ -50,17 +50,17 @@ public class RoadBlocksCreator : MonoBehaviour
 	{
 		// The integer Range excludes its upper bound, so roadBlocksQTY must not exceed the
 		// roadBlocks length.
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(roadBlocks[UnityEngine.Random.Range(0, roadBlocksQTY)]);
-		Vector3 position = gameObject.transform.position;
+		GameObject roadBlock = (GameObject)UnityEngine.Object.Instantiate(roadBlocks[UnityEngine.Random.Range(0, roadBlocksQTY)]);
+		Vector3 position = roadBlock.transform.position;
 		position.x = base.transform.position.x;
-		gameObject.transform.position = position;
+		roadBlock.transform.position = position;
 		// Blocks spawn half a unit above the creator.
-		Vector3 position2 = gameObject.transform.position;
+		Vector3 position2 = roadBlock.transform.position;
 		position2.y = base.transform.position.y + 0.5f;
-		gameObject.transform.position = position2;
-		Vector3 position3 = gameObject.transform.position;
+		roadBlock.transform.position = position2;
+		Vector3 position3 = roadBlock.transform.position;
 		position3.z = base.transform.position.z;
-		gameObject.transform.position = position3;
+		roadBlock.transform.position = position3;
 		StartCoroutine(Start());
 	}
 

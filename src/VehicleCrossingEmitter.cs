@@ -22,19 +22,19 @@ public class VehicleCrossingEmitter : MonoBehaviour
 		if(Random.Range(1,4) < 2 && Controller.canPlay)
 		{
 		// The index runs from 0 to vehiclesQTY-1, so vehiclesQTY must not exceed the array length.
-		GameObject _vehicles = (GameObject)Instantiate(vehicles[Random.Range(0,vehiclesQTY)]);
+		GameObject _vehicle = (GameObject)Instantiate(vehicles[Random.Range(0,vehiclesQTY)]);
 		
-		Vector3 _pos = _vehicles.transform.position;
+		Vector3 _pos = _vehicle.transform.position;
 		_pos.x = transform.position.x;
-		_vehicles.transform.position = _pos;
+		_vehicle.transform.position = _pos;
 		
-		Vector3 _poY = _vehicles.transform.position;
-		_poY.y = transform.position.y;
-		_vehicles.transform.position = _poY;
+		Vector3 _posY = _vehicle.transform.position;
+		_posY.y = transform.position.y;
+		_vehicle.transform.position = _posY;
 		
-		Vector3 _poZ = _vehicles.transform.position;
-		_poZ.z = transform.position.z;
-		_vehicles.transform.position = _poZ;
+		Vector3 _posZ = _vehicle.transform.position;
+		_posZ.z = transform.position.z;
+		_vehicle.transform.position = _posZ;
 		}
 	}
 }
