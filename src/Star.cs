@@ -19,13 +19,13 @@ public class Star : MonoBehaviour
 	public virtual void Update()
 	{
 		Vector3 localScale = base.transform.localScale;
-		localScale.x = base.transform.localScale.x + 1 * Time.deltaTime;
+		localScale.x += 1 * Time.deltaTime;
 		base.transform.localScale = localScale;
 		Vector3 localScale2 = base.transform.localScale;
-		localScale2.y = base.transform.localScale.y + 1 * Time.deltaTime;
+		localScale2.y += 1 * Time.deltaTime;
 		base.transform.localScale = localScale2;
 		Vector3 localScale3 = base.transform.localScale;
-		localScale3.z = base.transform.localScale.z + 1 * Time.deltaTime;
+		localScale3.z += 1 * Time.deltaTime;
 		base.transform.localScale = localScale3;
 	}
 }
